@@ -12,6 +12,12 @@ public class Clouds : MonoBehaviour
 	[SerializeField]	private float			maxSize = 4000F;
 	[SerializeField]	private float			stepSize = 500F;
 
+	void Start()
+	{
+		area = GetComponent<BoxCollider>().bounds;
+		StartCoroutine(GenerateClouds());
+	}
+
 	public IEnumerator GenerateClouds()
 	{		// Find the particle system		
 		var system = GetComponent<ParticleSystem>();

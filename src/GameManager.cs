@@ -50,11 +50,11 @@ public class GameManager : MonoBehaviour
 		isgameover = false;
 		isgameWin = false;
 
-		if (PlayerPrefs.GetInt ("SoundSettings") == 1) 
+		if (PlayerPrefs.GetInt ("Sound") == 1) 
 		{
 			AudioListener.pause = false;
 		}
-		else if (PlayerPrefs.GetInt ("SoundSettings") == 0) 
+		else if (PlayerPrefs.GetInt ("Sound") == 0) 
 		{
 			AudioListener.pause = true;
 		}

@@ -13,6 +13,6 @@ public class LifeController : MonoBehaviour
 	void Update ()
 	{
 		// This is rewritten every frame, so changes to hp appear without any extra calls.
-		Life.text=": "+TractarSelection.hp.ToString();
+		Life.text=": "+TrackSelection.hp.ToString();
 	}
 }

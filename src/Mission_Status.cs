@@ -41,7 +41,7 @@ public class Mission_Status : MonoBehaviour {
 		
 		adcounter = 0;
 		gamefailed = false;
-		TractarSelection.hp = PlayerPrefs.GetInt ("HP");
+		TrackSelection.hp = PlayerPrefs.GetInt ("HP");
 		StartSound = Resources.Load ("Sounds/TRUCK STRAT") as AudioClip;
 		GetComponent<AudioSource> ().PlayOneShot (StartSound);
 		CountDownSound = true;
@@ -194,14 +194,14 @@ public class Mission_Status : MonoBehaviour {
 			TimesUp = true;
 			print(childmaker.failed);
 			print("TU");
-			print(TractarSelection.hp);
+			print(TrackSelection.hp);
 
 			if(childmaker.failed){
 
 				MessageToPrint = "T r a i l e r   C r a s h e d !";
 			}
 			// No HP overrides the trailer message. "Time's Up" shows only when neither applies.
-			if (TractarSelection.hp <= 0)
+			if (TrackSelection.hp <= 0)
 			{
 				MessageToPrint = "C r a s h e d !";
 

@@ -9,6 +9,10 @@ public class TrackSelection : MonoBehaviour
 	/// Being static, the selection keeps its value across scene loads.
 	/// </summary>
 	public static int currenttruck=0;
+	public static int hp;
+	public static bool tractor1 { get { return currenttruck == 0; } }
+	public static bool tractor2 { get { return currenttruck == 1; } }
+	public static bool tractor3 { get { return currenttruck == 2; } }
     [SerializeField] float[] xpos;
     bool chanegepos=false;
 	[SerializeField] GameObject Lockedimage,Playbutton;

@@ -18,7 +18,7 @@ public class WallCollider : MonoBehaviour {
     /// </summary>
     void OnCollisionEnter(Collision col)
     {
-        TractarSelection.hp--;
+        TrackSelection.hp--;
         print("collision Enter!");
     }
 }

@@ -9,13 +9,13 @@ public class addMaterial : MonoBehaviour {
 	void Start () {
 		// The checks are independent, so if more than one flag is set the last one applied wins,
 		// with tractor3 taking precedence.
-		if (TractarSelection.tractor1) {
+		if (TrackSelection.tractor1) {
 			GetComponent<Renderer> ().material = t1;
 		}
-		if (TractarSelection.tractor2) {
+		if (TrackSelection.tractor2) {
 			GetComponent<Renderer> ().material = t2;
 		}
-		if (TractarSelection.tractor3) {
+		if (TrackSelection.tractor3) {
 			GetComponent<Renderer> ().material = t3;
 		}
 	}
