@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -20,9 +22,9 @@ public static class Scenes
 			Host.Scenes.Add(Scene("Level" + n, Level));
 	}
 
-	static System.Collections.Generic.KeyValuePair<string, System.Action> Scene(string name, System.Action build)
+	static KeyValuePair<string, Action> Scene(string name, Action build)
 	{
-		return new System.Collections.Generic.KeyValuePair<string, System.Action>(name, build);
+		return new KeyValuePair<string, Action>(name, build);
 	}
 
 	static void Splash()
@@ -102,7 +104,7 @@ public static class Scenes
 		GameObject tractor = new GameObject("Tractor");
 		CarController car = tractor.AddComponent<CarController>();
 		Set(tractor.AddComponent<CarUserController>(), "transmission_switich_sound", Named<AudioClip>("gear"));
-		tractor.AddComponent<AudioSource>().clip = Named<AudioClip>("engine");
+		tractor.AddComponent<AudioSource>();
 		tractor.AddComponent<BoxCollider>().size = new Vector3(2, 2, 5);
 		tractor.AddComponent<Rigidbody>();
 		MeshRenderer body = Make("Body", tractor).AddComponent<MeshRenderer>();
@@ -133,7 +135,7 @@ public static class Scenes
 		wall.AddComponent<BoxCollider>();
 		wall.AddComponent<WallCollider>();
 		GameObject mission = new GameObject("Mission");
-		Set(mission.AddComponent<Mission_Status>(), "MissionTime", 60f, "vehicel", tractor, "InGame", Skin("mission", 8));
+		Set(mission.AddComponent<Mission_Status>(), "MissionTime", 60f, "vehicel", tractor);
 		mission.AddComponent<AudioSource>();
 
 		GameObject canvas = new GameObject("Canvas");
@@ -193,7 +195,7 @@ public static class Scenes
 		return button;
 	}
 
-	static T Named<T>(string name) where T : Object, new()
+	static T Named<T>(string name) where T : UnityEngine.Object, new()
 	{
 		T asset = new T();
 		asset.name = name;
@@ -210,7 +212,7 @@ public static class Scenes
 	}
 
 	// Sets serialized fields from name and value pairs.
-	static void Set(Object target, params object[] fields)
+	static void Set(UnityEngine.Object target, params object[] fields)
 	{
 		for (int i = 0; i < fields.Length; i += 2)
 			Host.Set(target, (string)fields[i], fields[i + 1]);

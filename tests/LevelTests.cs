@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -43,6 +45,31 @@ public class LevelTests
 
 		Assert.True(Play.Active("WinPanel"));
 		Assert.Equal(6, PlayerPrefs.GetInt("LevelsUnlocked"));
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void LevelStartsWithTheEngineSoundWhenSoundIsOn(bool soundOn)
+	{
+		Play.Open(1);
+		if (!soundOn)
+			Play.Run("press Sound");
+		Play.Run("press Play", "press Play", "press Level1");
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			Play.Run("wait 0");
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+
+		Assert.Equal(soundOn, output.ToString().Contains("audio: TRUCK STRAT"));
+		Assert.Equal(!soundOn, AudioListener.pause);
 	}
 
 	[Fact]
