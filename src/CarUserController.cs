@@ -34,9 +34,11 @@ public class CarUserController : MonoBehaviour
 	//Hold the Temporary Angle after calculation of the wheels
 	private float wheelTempAngle;
 	//The Size of the Wheel Image and Rectangle
-	private float wheelSize = Screen.width*0.3f;
+	private float wheelSize;
 	//Hold the Touch ID which click the Wheel
 	private int touchId = -1;
+	//Hold the Touch IDs which pressed the Accelerator and the Brake
+	private int acceleratorTouchId = -1, brakeTouchId = -1;
 	//Hold the Float Value of the Wheel Touching
 	public static float turn;
 
@@ -60,13 +62,13 @@ public class CarUserController : MonoBehaviour
 	//Hold The position of the Brake Rectangle
 	private Rect BrakeRect;
 	//Holds The X position of the Brake
-	private float BrakeX = Screen.width * 0.75f;
+	private float BrakeX;
 	//Holds The Y position of the brake
-	private float BrakeY = Screen.height * 0.85f;
+	private float BrakeY;
 	//Holds The width of the Brake
-	private float BrakeWidth = Screen.width*0.1f;
+	private float BrakeWidth;
 	//Holds The height of the Brake
-	private float BrakeHeight = Screen.height*0.15f;
+	private float BrakeHeight;
 	
 	
 //++++++++++++++++++++++++++++++++++++++++++++++++++++++++
@@ -84,13 +86,13 @@ public class CarUserController : MonoBehaviour
 	//Hold the position of the AcceleratorRect
 	private Rect AcceleratorRect;
 	//Hold The X position of The Accelerator
-	private float AcceleratorX = Screen.width * 0.9f;
+	private float AcceleratorX;
 	//Hold The Y position of The Accelerator
-	private float AcceleratorY = Screen.height * 0.7f;
+	private float AcceleratorY;
 	//Hold The width position of The Accelerator
-	private float AcceleratorWidth = Screen.width*0.1f;
+	private float AcceleratorWidth;
 	//Hold The height position of The Accelerator
-	private float AcceleratorHeight = Screen.height*0.3f;
+	private float AcceleratorHeight;
 	
 		
 //++++++++++++++++++++++++++++++++++++++++++++++++++++++++
@@ -108,13 +110,13 @@ public class CarUserController : MonoBehaviour
 	//Hold The Transmission Rect Position
 	private Rect TransmissionRect;
 	//Hold the X position of the Transmission
-	private float TransmissionX = Screen.width*0.925f;
+	private float TransmissionX;
 	//Hold the Y position of the Transmission
-	private float TransmissionY = Screen.height*0.45f;
+	private float TransmissionY;
 	//Hold the Width position of the Transmission
-	private float TransmissionWidth = Screen.width*0.05f;
+	private float TransmissionWidth;
 	//Hold the height position of the Transmission
-	private float TransmissionHeight = Screen.height*0.2f;
+	private float TransmissionHeight;
 	
 	//level name
 	public static string current_level_name;
@@ -126,14 +128,28 @@ public class CarUserController : MonoBehaviour
 	public static bool breake;
 
 	/// <summary>
-	/// Playing this needs an AudioSource on the same GameObject; it is looked up on every frame a
-	/// touch hits the gear switch.
+	/// Playing this needs an AudioSource on the same GameObject; it is looked up when a touch
+	/// begins on the gear switch.
 	/// </summary>
 	public AudioClip transmission_switich_sound;
 
 	void Start ()
 	{
-		
+		//The Screen size can't be read while the component is constructed, so the sizes are set here
+		wheelSize = Screen.width*0.3f;
+		BrakeX = Screen.width * 0.75f;
+		BrakeY = Screen.height * 0.85f;
+		BrakeWidth = Screen.width*0.1f;
+		BrakeHeight = Screen.height*0.15f;
+		AcceleratorX = Screen.width * 0.9f;
+		AcceleratorY = Screen.height * 0.7f;
+		AcceleratorWidth = Screen.width*0.1f;
+		AcceleratorHeight = Screen.height*0.3f;
+		TransmissionX = Screen.width*0.925f;
+		TransmissionY = Screen.height*0.45f;
+		TransmissionWidth = Screen.width*0.05f;
+		TransmissionHeight = Screen.height*0.2f;
+
 //++++++++++++++++++++++++++++++++++++++++++++++++++++++++
 //++++++++++++++++++++++++++++++++++++++++++++++++++++++++
 
@@ -309,9 +325,6 @@ public class CarUserController : MonoBehaviour
 				if(Mathf.Abs(deltaRotation) > Mathf.Abs(wheelAngle))
 				{
 					wheelAngle = 0;
-					// Returning here skips the SteeringAngle update and the gear and pedal checks
-					// for this frame.
-					return;
 				}
 				else if (wheelAngle > 0)
 				{
@@ -332,12 +345,15 @@ public class CarUserController : MonoBehaviour
 			//Check if the player Touched on the Transmission
 			if(TransmissionRect.Contains(Input.GetTouch(i).position + new Vector2(0,0)))
 			{
-				//Play sound
-				GetComponent<AudioSource>().clip = transmission_switich_sound;
 				// TransmissionRect is tested against raw y-up touches: x from 0.925W, y 0.3H to
 				// 0.55H from the bottom. That covers the switch drawn at 0.35H to 0.55H. The sound
-				// restarts on every frame a touch is inside, but the gear flips only on Ended.
-				GetComponent<AudioSource>().Play();
+				// plays when a touch begins inside, but the gear flips only on Ended.
+				if(Input.GetTouch(i).phase == TouchPhase.Began)
+				{
+					//Play sound
+					GetComponent<AudioSource>().clip = transmission_switich_sound;
+					GetComponent<AudioSource>().Play();
+				}
 
 				print("Clicked On Transmission");
 				//if the player Lift his Finger Off From the Transmission
@@ -372,6 +388,8 @@ public class CarUserController : MonoBehaviour
 				{
 					//Mark the Accelerator as Pressed
 					AcceleratorPressed = true;
+					ActiveAcceleratorTexture = AcceleratorTexturePressed;
+					acceleratorTouchId = Input.GetTouch(i).fingerId;
 					//Apply the required Action
 					if(TransmissionDrive)
 					{
@@ -386,12 +404,21 @@ public class CarUserController : MonoBehaviour
 					}
 					
 				}
-				//If the player Lift his Finger Off the Accelerator
-				else if(Input.GetTouch(i).phase == TouchPhase.Ended)
+			}
+			//If the player Lift the Finger that pressed the Accelerator, on it or slid off it
+			if(Input.GetTouch(i).phase == TouchPhase.Ended && Input.GetTouch(i).fingerId == acceleratorTouchId)
+			{
+				//Mark the Accelerator as Released
+				AcceleratorPressed = false;
+				ActiveAcceleratorTexture = AcceleratorTextureReleased;
+				acceleratorTouchId = -1;
+				//Stop the Action, unless the Brake is still held
+				if(BrakePressed)
 				{
-					//Mark the Accelerator as Released
-					AcceleratorPressed = false;
-					//Stop the Action
+					v = -1f;
+				}
+				else
+				{
 					v = 0f;
 				}
 			}
@@ -406,19 +433,34 @@ public class CarUserController : MonoBehaviour
 				{
 					//Mark the Brake as Pressed
 					BrakePressed = true;
+					ActiveBrakeTexture = BrakeTexturePressed;
+					brakeTouchId = Input.GetTouch(i).fingerId;
 					//Apply the required Action
 					breake = true;
 					// Brake writes the same v=-1 as reversing. Both pedals share v, so releasing
-					// either one zeroes it even while the other is held.
+					// either one gives v back to the other while it is held.
 					v = -1f;
 				}
-				//if the player Lift his finger off the Brake
-				else if(Input.GetTouch(i).phase == TouchPhase.Ended)
+			}
+			//if the player Lift the finger that pressed the Brake, on it or slid off it
+			if(Input.GetTouch(i).phase == TouchPhase.Ended && Input.GetTouch(i).fingerId == brakeTouchId)
+			{
+				//Mark the Brake as Released
+				BrakePressed = false;
+				ActiveBrakeTexture = BrakeTextureReleased;
+				brakeTouchId = -1;
+				//Stop the Action, unless the Accelerator is still held
+				if(!AcceleratorPressed)
 				{
-					//Mark the Brake as Released
-					BrakePressed = false;
-					//Stop the Action
 					v = 0f;
+				}
+				else if(TransmissionDrive)
+				{
+					v = 1f;
+				}
+				else
+				{
+					v = -1f;
 				}
 			}
 		}

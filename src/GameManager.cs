@@ -188,8 +188,9 @@ public class GameManager : MonoBehaviour
 		Time.timeScale = 1;
 		pausepanel.SetActive (false);
 		ispause = false;
-		// Clearing the flag lets the next pause show an ad again.
+		// Clearing the flag lets the next pause show an ad again; a pause ad still pending is dropped.
 		isadshow = false;
+		CancelInvoke ("Adshowp");
 
 		foreach (GameObject g in otherobj) 
 		{

@@ -21,11 +21,11 @@ public class LevelsManager : MonoBehaviour
 	private bool loadingLevel;
 	
 	/// <summary>
-	/// Both sizes are read once, when the component is created. Every Rect below scales from them,
-	/// so the layout does not follow a resolution or orientation change made after that.
+	/// Both sizes are read once, in Start. Every Rect below scales from them, so the layout does
+	/// not follow a resolution or orientation change made after that.
 	/// </summary>
-	private float sw = Screen.width;
-	private float sh = Screen.height;
+	private float sw;
+	private float sh;
 	/// <summary>
 	/// mode is the current page number and always starts at 1, so the screen opens on levels 1 to
 	/// 9.
@@ -36,6 +36,8 @@ public class LevelsManager : MonoBehaviour
 
 	void Start()
 	{
+		sw = Screen.width;
+		sh = Screen.height;
 		loadingLevel=false;
 		count=0;
 	}

@@ -29,7 +29,7 @@ public class Mission_Status : MonoBehaviour {
 
 	public static bool GameStart;
 	public int starsSpeed=10; 
-	private float t3 = (Screen.width*0.2f);
+	private float t3;
 	private bool CountDownSound;
 
 	private bool goText;
@@ -65,6 +65,7 @@ public class Mission_Status : MonoBehaviour {
 		t1final = (Screen.width * 0.6f);
 		t2final = (Screen.width * 0.47f);
 		t3final = (Screen.width * 0.31f);
+		t3 = (Screen.width*0.2f);
 	}
 	public void pausedADS(){
 		gameStopped = true;

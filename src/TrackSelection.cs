@@ -23,7 +23,12 @@ public class TrackSelection : MonoBehaviour
 	void Start()
 	{
 		TotalCointext.text=PlayerPrefs.GetInt ("points").ToString()+"$";
+		// The stored tractor is shown, and the camera eases to it, with its stats.
+		for (int i = 0; i < tractor.Length; i++) {
+			tractor [i].SetActive(i == currenttruck);
+		}
 		Showinfo ();
+		chanegepos = true;
 	}
 	//================================================Right button=====================================================//
 	public void  Rightbtn()
@@ -158,7 +163,7 @@ public class TrackSelection : MonoBehaviour
 
     void Update()
     {
-        // The flag is never cleared, so after the first press the camera eases toward
+        // The flag is set from Start on and never cleared, so the camera eases toward
         // xpos[currenttruck] every frame. Each frame it covers deltaTime*4 of the remaining gap,
         // about 0.067 at 60 fps. xpos needs an entry for every tractor.
         if (chanegepos)

@@ -37,11 +37,11 @@ public class Wheel_Controller : MonoBehaviour {
     public bool BrakePressed = false;
 
     /// <summary>
-    /// Field initialisers read Screen size when the component is created; later resolution or
-    /// orientation changes do not move these buttons.
+    /// Start reads the Screen size for these once; later resolution or orientation changes do not
+    /// move these buttons.
     /// </summary>
-    private float BrakeX = Screen.width - 100 - 100 - 10; //ensures that the boxes are placed in bottom right corner
-	private float BrakeY = Screen.height - 100;
+    private float BrakeX;
+	private float BrakeY;
 	private float BrakeWidth = 100;
 	private float BrakeHeight = 100;
     private Rect BrakeRect;
@@ -56,11 +56,12 @@ public class Wheel_Controller : MonoBehaviour {
     private Texture2D ActiveAcceleratorTexture;
     public bool AcceleratorPressed = false;
 
-    private float AcceleratorX = Screen.width - 100;
-    private float AcceleratorY = Screen.height - 100;
+    private float AcceleratorX;
+    private float AcceleratorY;
     private float AcceleratorWidth = 100;
     private float AcceleratorHeight = 100;
     private Rect AcceleratorRect;
+    private int acceleratorTouchId = -1, brakeTouchId = -1; //the fingers that pressed the pedals
 
     public static float turn;
     //************************Acceleartor Variables End********************
@@ -74,11 +75,8 @@ public class Wheel_Controller : MonoBehaviour {
     private Texture2D ActiveTransmissionTexture;
     public bool TransmissionDrive = true;
 
-    private float TransmissionX = Screen.width - 150;
-    /// <summary>
-    /// The Y position is derived from Screen.width, not Screen.height.
-    /// </summary>
-    private float TransmissionY = Screen.width - 750;
+    private float TransmissionX;
+    private float TransmissionY;
     private float TransmissionWidth = 150;
     private float TransmissionHeight = 150;
     private Rect TransmissionRect;
@@ -89,6 +87,13 @@ public class Wheel_Controller : MonoBehaviour {
    
     void Start()
     {
+        //the Screen size can't be read while the component is constructed
+        BrakeX = Screen.width - 100 - 100 - 10; //ensures that the boxes are placed in bottom right corner
+        BrakeY = Screen.height - 100;
+        AcceleratorX = Screen.width - 100;
+        AcceleratorY = Screen.height - 100;
+        TransmissionX = Screen.width - 150;
+        TransmissionY = Screen.height - 100 - 150 - 10; //above the accelerator
         //load the textures needed
         ActiveTransmissionTexture = TransmissionDriveTexture;
         ActiveAcceleratorTexture = AcceleratorTextureReleased;
@@ -193,9 +198,6 @@ Screen.height - touch.position.y)))
                 if (Mathf.Abs(deltaAngle) > Mathf.Abs(wheelAngle))
                 {
                     wheelAngle = 0; //if so we are done, centered
-                    // This return skips the SteeringAngle update and all button and key handling
-                    // for this frame.
-                    return;
                 }
                 else if (wheelAngle > 0) //rotate back to zero
                 {
@@ -215,7 +217,7 @@ Screen.height - touch.position.y)))
 
         if (Input.GetMouseButton(0))//if they clicked on accelerator
         {
-            if (AcceleratorRect.Contains(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0))) //check if the mouse position is in the accelerator rect
+            if (AcceleratorRect.Contains(new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y, 0))) //check if the mouse position is in the accelerator rect
             {
                 // Because the flag is set just above, the inner check is never true and the offset
                 // is never applied.
@@ -234,6 +236,10 @@ Screen.height - touch.position.y)))
                 }
             }
         }
+        else if (Input.GetMouseButtonUp(0)) //the mouse let go of the accelerator
+        {
+            AcceleratorPressed = false;
+        }
    
     
 
@@ -242,9 +248,9 @@ Screen.height - touch.position.y)))
 
         for (int i = 0; i < Input.touches.Length; i++) //check for multiple touch rects
         {
-            // Each button hit test adds its own fixed offset to the touch position to line it up
-            // with the GUI rect.
-            if (TransmissionRect.Contains(Input.GetTouch(i).position + new Vector2(0,-180))) //checks if touch one screen point is in the transmission rect
+            // The transmission hit test flips the touch y to GUI space; the pedal tests add a fixed
+            // offset that lines them up with their GUI rects at the screen bottom.
+            if (TransmissionRect.Contains(new Vector2(Input.GetTouch(i).position.x, Screen.height - Input.GetTouch(i).position.y))) //checks if touch one screen point is in the transmission rect
             {
                 print("Clicked On Transmission");
 
@@ -270,15 +276,17 @@ Screen.height - touch.position.y)))
                 if (Input.GetTouch(i).phase == TouchPhase.Began)
                 {
                     AcceleratorPressed = true;
+                    acceleratorTouchId = Input.GetTouch(i).fingerId;
                     // The drawn accelerator moves down 50 pixels while pressed and back up on
                     // release, but AcceleratorRect is not rebuilt, so the hit area stays put.
                     AcceleratorY = AcceleratorY + 50;
                 }
-                else if (Input.GetTouch(i).phase == TouchPhase.Ended)
-                {
-                    AcceleratorPressed = false;
-                    AcceleratorY = AcceleratorY - 50;
-                }
+            }
+            if (Input.GetTouch(i).phase == TouchPhase.Ended && Input.GetTouch(i).fingerId == acceleratorTouchId) //released wherever the finger lifts
+            {
+                AcceleratorPressed = false;
+                acceleratorTouchId = -1;
+                AcceleratorY = AcceleratorY - 50;
             }
 
             // The brake hit test uses AcceleratorHeight as its offset, which matches only while
@@ -290,13 +298,15 @@ Screen.height - touch.position.y)))
                 if (Input.GetTouch(i).phase == TouchPhase.Began)
                 {
                     BrakePressed = true;
+                    brakeTouchId = Input.GetTouch(i).fingerId;
                     BrakeY = BrakeY + 50;
                 }
-                else if (Input.GetTouch(i).phase == TouchPhase.Ended)
-                {
-                    BrakePressed = false;
-                    BrakeY = BrakeY - 50;
-                }
+            }
+            if (Input.GetTouch(i).phase == TouchPhase.Ended && Input.GetTouch(i).fingerId == brakeTouchId) //released wherever the finger lifts
+            {
+                BrakePressed = false;
+                brakeTouchId = -1;
+                BrakeY = BrakeY - 50;
             }
         }
 

@@ -87,6 +87,10 @@ public class LevelTests
 		Assert.True(Play.Active("HUD"));
 		Assert.Equal(1, Time.timeScale);
 
+		// Resumed before the pause's ad was due: no ad stops the time.
+		Play.Run("key Escape", "key Escape", "wait 1");
+		Assert.Equal(1, Time.timeScale);
+
 		Play.Run("press Pause", "wait 1", "press MainMenu", "wait 0.1");
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}

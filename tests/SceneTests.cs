@@ -181,6 +181,20 @@ public class SceneTests
 	}
 
 	[Fact]
+	public void LiftingThePedalFingerStopsTheTractor()
+	{
+		// Slid off the pedal before it lifts.
+		Play.Open(4);
+		Play.Run("touch 1 Began 1200 100", "touch 1 Moved 900 400", "touch 1 Ended 900 400");
+		Assert.Equal(0, CarUserController.v);
+
+		// Lifted in the frame the released wheel springs back to the centre.
+		Play.Run("touch 1 Began 1200 100", "touch 3 Began 224 400", "touch 3 Moved 234 400", "touch 3 Ended 234 400", "touch 1 Ended 1200 100");
+		Assert.Equal(0, CarUserController.v);
+		Assert.Equal(0, Play.Get<CarUserController>("Tractor").SteeringAngle);
+	}
+
+	[Fact]
 	public void BrakeDrivesBackwardsEvenInDrive()
 	{
 		Play.Open(4);

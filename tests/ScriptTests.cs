@@ -43,9 +43,17 @@ public class ScriptTests
 		Assert.True(panel.AcceleratorPressed);
 		Play.Run("touch 2 Ended 1200 50");
 		Assert.False(panel.AcceleratorPressed);
+		Play.Run("touch 2 Began 1200 50", "touch 2 Moved 600 400", "touch 2 Ended 600 400");
+		Assert.False(panel.AcceleratorPressed);
+		Play.Run("click 1230 50");
+		Assert.True(panel.AcceleratorPressed);
 
-		Play.Run("key t");
+		// The gear switch sits above the accelerator.
+		Assert.True(Play.Drew("Box 'Transmission' at (1130, 460, 150, 150)"));
+		Play.Run("touch 3 Began 1200 180", "touch 3 Ended 1200 180");
 		Assert.False(panel.TransmissionDrive);
+		Play.Run("key t");
+		Assert.True(panel.TransmissionDrive);
 		Play.Run("down s");
 		Assert.True(panel.BrakePressed);
 

@@ -98,7 +98,16 @@ namespace UnityEngine
 				if (GetComponent(required.type) == null)
 					AddComponent(required.type);
 			}
-			Component component = (Component)Activator.CreateInstance(type);
+			Component component;
+			Screen.constructing = true;
+			try
+			{
+				component = (Component)Activator.CreateInstance(type);
+			}
+			finally
+			{
+				Screen.constructing = false;
+			}
 			component.gameObject = this;
 			components.Add(component);
 			Host.Awaken(this);
@@ -208,6 +217,11 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time)
 		{
 			Host.invokes.Add(new Host.Invocation { owner = this, method = methodName, due = Time.time + time });
+		}
+
+		public void CancelInvoke(string methodName)
+		{
+			Host.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
 		}
 
 		// Runs the routine to its first yield now, then one step a frame.

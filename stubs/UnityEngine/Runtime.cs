@@ -13,16 +13,27 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 	}
 
+	// Like the engine, refuses to be read while a component is constructed (its field initialisers
+	// run then); Awake and Start may read it.
 	public static class Screen
 	{
+		internal static bool constructing;
+
 		public static int width
 		{
-			get { return 1280; }
+			get { return Size(1280); }
 		}
 
 		public static int height
 		{
-			get { return 720; }
+			get { return Size(720); }
+		}
+
+		static int Size(int pixels)
+		{
+			if (constructing)
+				throw new InvalidOperationException("Screen size can't be read in a component's constructor or field initialiser; read it in Awake or Start.");
+			return pixels;
 		}
 	}
 
@@ -168,12 +179,13 @@ namespace UnityEngine
 		internal static Vector3 nextMousePosition;
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		static Touch[] current = new Touch[0];
-		static bool click;
+		static bool click, released;
 
 		internal static void NextFrame()
 		{
 			current = nextTouches.ToArray();
 			nextTouches.Clear();
+			released = click && !nextClick;
 			click = nextClick;
 			nextClick = false;
 			mousePosition = nextMousePosition;
@@ -207,6 +219,12 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button)
 		{
 			return button == 0 && click;
+		}
+
+		// The frame after a click, which lasts one frame.
+		public static bool GetMouseButtonUp(int button)
+		{
+			return button == 0 && released;
 		}
 
 		public static bool GetKey(KeyCode key)
