@@ -125,7 +125,7 @@ public class CarUserController : MonoBehaviour
 	//v is vertical moves accelerate forward (>0) and accelerate backward (<0)
 	public static float v;
 	public static float h;
-	public static bool breake;
+	public static bool brake;
 
 	/// <summary>
 	/// Playing this needs an AudioSource on the same GameObject; it is looked up when a touch
@@ -185,7 +185,7 @@ public class CarUserController : MonoBehaviour
 		//Get The Wheel Texture
 		wheelTexture = Resources.Load("Steering1111") as Texture2D;
 		// v and h are static and keep their values across scene loads, so they are cleared here;
-		// breake is not.
+		// brake is not.
 		v = 0;
 		h = 0;
 		//Here we Set The ActiveTransmissionTexture to Drive Mode as Default
@@ -242,15 +242,15 @@ public class CarUserController : MonoBehaviour
 
 		if(wheelBeingHeld)
 		{
-			Vector2 movenPoint = Vector2.zero;
+			Vector2 movedPoint = Vector2.zero;
 			//Test on touches to get which one the same ID as the first touch
 			foreach(Touch touch in Input.touches)
 			{
 				//Check if this is the touch that holds the wheel
 				if(touch.fingerId == touchId)
 				{
-					//If found than the movenPoint is that touch position
-					movenPoint = touch.position;
+					//If found than the movedPoint is that touch position
+					movedPoint = touch.position;
 					//Check if the Touch is ended or Cancelled to Cancel The Touch 
 					if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 					{
@@ -261,14 +261,14 @@ public class CarUserController : MonoBehaviour
 				}
 			}
 			//Calculate the angle between the Center Of the Wheel and the new position
-			float tempAngle = Vector2.Angle(Vector2.up,movenPoint - wheelCenter);
+			float tempAngle = Vector2.Angle(Vector2.up,movedPoint - wheelCenter);
 			//Make Sure that The new Position is away from the wheel center at least 20 pixels
-			if(Vector2.Distance(movenPoint,wheelCenter) > 20)
+			if(Vector2.Distance(movedPoint,wheelCenter) > 20)
 			{
 				// Right of the centre a growing angle lowers wheelAngle, and left of it a
 				// shrinking angle does. A clockwise drag therefore lowers wheelAngle on both
 				// halves, and crossing the top or bottom gives no jump.
-				if(movenPoint.x > wheelCenter.x)
+				if(movedPoint.x > wheelCenter.x)
 				{
 					wheelAngle -= tempAngle - wheelTempAngle;
 				}
@@ -397,10 +397,10 @@ public class CarUserController : MonoBehaviour
 					}
 					else
 					{
-						// In reverse the accelerator clears breake; in drive breake is left as it
+						// In reverse the accelerator clears brake; in drive brake is left as it
 						// was.
 						v = -1f;
-						breake = false;
+						brake = false;
 					}
 					
 				}
@@ -436,7 +436,7 @@ public class CarUserController : MonoBehaviour
 					ActiveBrakeTexture = BrakeTexturePressed;
 					brakeTouchId = Input.GetTouch(i).fingerId;
 					//Apply the required Action
-					breake = true;
+					brake = true;
 					// Brake writes the same v=-1 as reversing. Both pedals share v, so releasing
 					// either one gives v back to the other while it is held.
 					v = -1f;

@@ -11,7 +11,7 @@ public class Destroyit : MonoBehaviour
 	void Update () 
 	{
 		// This is checked every frame, and the object is destroyed once the static flag is set.
-		if (childmaker.trailliConntected) 
+		if (childmaker.trailerConnected) 
 		{
 			Destroy (gameObject);
 		}	

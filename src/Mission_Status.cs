@@ -19,7 +19,7 @@ public class Mission_Status : MonoBehaviour {
 	private int x, y,z;
 	private bool Paused;
 	public AudioClip StarCollection;
-	private AudioClip crashed,clearedSOund,CountDown;
+	private AudioClip crashed,clearedSound,CountDown;
 	public bool trailer;
 	private float Counter123 = 4;
 	private bool success;
@@ -47,7 +47,7 @@ public class Mission_Status : MonoBehaviour {
 		CountDownSound = true;
 		GameStart = false;
 		crashed = Resources.Load("Sounds/sndCrash") as AudioClip;
-		clearedSOund = Resources.Load("Sounds/small-bell-ringing-02") as AudioClip;
+		clearedSound = Resources.Load("Sounds/small-bell-ringing-02") as AudioClip;
 		CountDown = Resources.Load("Sounds/timedown") as AudioClip;
 		TimesUp = false;
 		success = false;
@@ -100,7 +100,7 @@ public class Mission_Status : MonoBehaviour {
 			GameManager.isgameWin = true;
 			// Playing success sound
 			if(!soundPlayed) {
-				GetComponent<AudioSource>().PlayOneShot(clearedSOund);
+				GetComponent<AudioSource>().PlayOneShot(clearedSound);
 				soundPlayed = true;
 			}
 			

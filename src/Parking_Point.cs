@@ -17,7 +17,7 @@ public class Parking_Point : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (childmaker.trailliConntected)
+		if (childmaker.trailerConnected)
 		{
 			Parked = true;
 		}

@@ -14,7 +14,7 @@ public class TrackSelection : MonoBehaviour
 	public static bool tractor2 { get { return currenttruck == 1; } }
 	public static bool tractor3 { get { return currenttruck == 2; } }
     [SerializeField] float[] xpos;
-    bool chanegepos=false;
+    bool changepos=false;
 	[SerializeField] GameObject Lockedimage,Playbutton;
 	[SerializeField] Text Infotext,TotalCointext;
 	[SerializeField] Slider[] power;
@@ -28,7 +28,7 @@ public class TrackSelection : MonoBehaviour
 			tractor [i].SetActive(i == currenttruck);
 		}
 		Showinfo ();
-		chanegepos = true;
+		changepos = true;
 	}
 	//================================================Right button=====================================================//
 	public void  Rightbtn()
@@ -43,7 +43,7 @@ public class TrackSelection : MonoBehaviour
 		}
 		tractor [currenttruck].SetActive (true);
 		Showinfo ();
-        chanegepos = true;
+        changepos = true;
 	}
 	//================================================Left button=====================================================//
 	public void Leftbtn()
@@ -57,7 +57,7 @@ public class TrackSelection : MonoBehaviour
 		}
 		tractor [currenttruck].SetActive (true);
 		Showinfo ();
-        chanegepos = true;
+        changepos = true;
     }
 
 	//=============================================ShowInfo===================================================//
@@ -166,7 +166,7 @@ public class TrackSelection : MonoBehaviour
         // The flag is set from Start on and never cleared, so the camera eases toward
         // xpos[currenttruck] every frame. Each frame it covers deltaTime*4 of the remaining gap,
         // about 0.067 at 60 fps. xpos needs an entry for every tractor.
-        if (chanegepos)
+        if (changepos)
             cam.transform.position = Vector3.Lerp(cam.transform.position, new Vector3(xpos[currenttruck], cam.transform.position.y, cam.transform.position.z), Time.deltaTime * 4);
     }
 }

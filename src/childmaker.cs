@@ -12,7 +12,7 @@ public class childmaker : MonoBehaviour
     private bool showJointBtn;
     public static bool failed;
     public GUISkin gameSkin;
-    public static bool trailliConntected;
+    public static bool trailerConnected;
     public Vector3 Axis;
     /// <summary>
     /// Resets the static flags each time this object starts, so state from a previous level does
@@ -23,7 +23,7 @@ public class childmaker : MonoBehaviour
         c = GetComponent<ConfigurableJoint>();
         showJointBtn = false;
         failed = false;
-        trailliConntected = false;
+        trailerConnected = false;
     }
 
     void Update()
@@ -59,7 +59,7 @@ public class childmaker : MonoBehaviour
             c.connectedAnchor = new Vector3(-0.39f, 2.5f, -7); //new store
             b.enabled = true;
             showJointBtn = false;
-            trailliConntected = true;
+            trailerConnected = true;
             // A negative distance can never be reached, so the button does not reappear after
             // hitching.
             requiredDistacne = -20; 

@@ -11,7 +11,7 @@ public class LevelTests
 	static void ParkHitched()
 	{
 		Play.Run("wait 0");
-		childmaker.trailliConntected = true;
+		childmaker.trailerConnected = true;
 		Play.Run("trigger ParkingPoint");
 	}
 

@@ -201,7 +201,7 @@ public class SceneTests
 
 		Play.Run("touch 1 Began 1000 50", "wait 1");
 
-		Assert.True(CarUserController.breake);
+		Assert.True(CarUserController.brake);
 		Assert.True(Play.Get<Transform>("Tractor").position.z < -9);
 	}
 
@@ -218,7 +218,7 @@ public class SceneTests
 		ConfigurableJoint joint = Play.Get<ConfigurableJoint>("Trailer");
 		Assert.Same(Play.Get<Rigidbody>("Tractor"), joint.connectedBody);
 		Assert.True(Play.Get<SphereCollider>("Trailer").enabled);
-		Assert.True(childmaker.trailliConntected);
+		Assert.True(childmaker.trailerConnected);
 		Assert.False(Play.Active("Arrow"));
 		Assert.False(Play.Drew("style game7"));
 	}
