@@ -227,13 +227,13 @@ public class CarUserController : MonoBehaviour
 		                            TransmissionHeight + Screen.height * 0.05f);
 	}
 	
-	UnityStandardAssets.Vehicles.Car.CarController car;
+	CarController car;
 	
 	/// <summary>
 	/// The GameObject must carry a CarController; without one, car is null and FixedUpdate throws.
 	/// </summary>
 	void Awake() {
-		car = GetComponent<UnityStandardAssets.Vehicles.Car.CarController>();
+		car = GetComponent<CarController>();
 	}
 	
 	void Update()
@@ -343,7 +343,7 @@ public class CarUserController : MonoBehaviour
 		for(int i=0;i<Input.touches.Length;i++)
 		{
 			//Check if the player Touched on the Transmission
-			if(TransmissionRect.Contains(Input.GetTouch(i).position + new Vector2(0,0)))
+			if(TransmissionRect.Contains(Input.GetTouch(i).position))
 			{
 				// TransmissionRect is tested against raw y-up touches: x from 0.925W, y 0.3H to
 				// 0.55H from the bottom. That covers the switch drawn at 0.35H to 0.55H. The sound

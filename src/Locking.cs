@@ -13,8 +13,5 @@ public class Locking : MonoBehaviour
 		{
 			gameObject.GetComponent<Image> ().sprite = Locked;
 		}
-		else
-		{
-		}
 	}
 }

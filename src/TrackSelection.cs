@@ -167,6 +167,6 @@ public class TrackSelection : MonoBehaviour
         // xpos[currenttruck] every frame. Each frame it covers deltaTime*4 of the remaining gap,
         // about 0.067 at 60 fps. xpos needs an entry for every tractor.
         if (changepos)
-            cam.transform.position = Vector3.Lerp(cam.transform.position, new Vector3(xpos[currenttruck], cam.transform.position.y, cam.transform.position.z), Time.deltaTime * 4);
+            cam.position = Vector3.Lerp(cam.position, new Vector3(xpos[currenttruck], cam.position.y, cam.position.z), Time.deltaTime * 4);
     }
 }

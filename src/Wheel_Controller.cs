@@ -88,12 +88,12 @@ public class Wheel_Controller : MonoBehaviour {
     void Start()
     {
         //the Screen size can't be read while the component is constructed
-        BrakeX = Screen.width - 100 - 100 - 10; //ensures that the boxes are placed in bottom right corner
-        BrakeY = Screen.height - 100;
-        AcceleratorX = Screen.width - 100;
-        AcceleratorY = Screen.height - 100;
-        TransmissionX = Screen.width - 150;
-        TransmissionY = Screen.height - 100 - 150 - 10; //above the accelerator
+        BrakeX = Screen.width - AcceleratorWidth - BrakeWidth - 10; //ensures that the boxes are placed in bottom right corner
+        BrakeY = Screen.height - BrakeHeight;
+        AcceleratorX = Screen.width - AcceleratorWidth;
+        AcceleratorY = Screen.height - AcceleratorHeight;
+        TransmissionX = Screen.width - TransmissionWidth;
+        TransmissionY = Screen.height - AcceleratorHeight - TransmissionHeight - 10; //above the accelerator
         //load the textures needed
         ActiveTransmissionTexture = TransmissionDriveTexture;
         ActiveAcceleratorTexture = AcceleratorTextureReleased;
@@ -289,9 +289,7 @@ Screen.height - touch.position.y)))
                 AcceleratorY = AcceleratorY - 50;
             }
 
-            // The brake hit test uses AcceleratorHeight as its offset, which matches only while
-            // both heights are equal.
-            if (BrakeRect.Contains(Input.GetTouch(i).position + new Vector2(0, Screen.height - AcceleratorHeight)))
+            if (BrakeRect.Contains(Input.GetTouch(i).position + new Vector2(0, Screen.height - BrakeHeight)))
             {
                 print("Clicked On Brake");
 
@@ -399,7 +397,7 @@ Screen.height - touch.position.y)))
                 print("Clicked On Accelerator");
         }
 
-        if (BrakeRect.Contains(Input.mousePosition + new Vector3(0, Screen.height - AcceleratorHeight))) //call rect contains with position compensation.
+        if (BrakeRect.Contains(Input.mousePosition + new Vector3(0, Screen.height - BrakeHeight))) //call rect contains with position compensation.
         {
             if (Input.GetMouseButtonDown(0))
                 print("Clicked On Brake");
@@ -433,7 +431,7 @@ Screen.height - touch.position.y)))
 
 
 
-        GUILayout.BeginArea(new Rect(BrakeX, BrakeY, BrakeWidth, BrakeHeight), (ActiveBrakeTexture));  // this is used to place the brake button 
+        GUILayout.BeginArea(new Rect(BrakeX, BrakeY, BrakeWidth, BrakeHeight), ActiveBrakeTexture);  // this is used to place the brake button 
         GUILayout.EndArea();
 
 

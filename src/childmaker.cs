@@ -28,10 +28,6 @@ public class childmaker : MonoBehaviour
 
     void Update()
     {
-        if (Parking_Point.Parked == true)
-        {
-        }
-
         // The hitch button shows while the target point is within requiredDistacne of this object.
         distance = Vector3.Distance(TargetPoint.position, transform.position);
         if (distance <= requiredDistacne)
