@@ -16,7 +16,7 @@ public class Mission_Status : MonoBehaviour {
 	private float t1, t2, t1final, t2final, t3final;
 	private bool scndStar, thrdStar;
 	private float initialTime;
-	private int x, y,z;
+	private int firstStarCount, secondStarCount,thirdStarCount;
 	private bool Paused;
 	public AudioClip StarCollection;
 	private AudioClip crashed,clearedSound,CountDown;
@@ -53,9 +53,9 @@ public class Mission_Status : MonoBehaviour {
 		success = false;
 
 		Paused = false;
-		x = 0;
-		y = 0;
-		z = 0;
+		firstStarCount = 0;
+		secondStarCount = 0;
+		thirdStarCount = 0;
 		// Keeps the full duration, because the star thresholds are fractions of it while
 		// MissionTime counts down.
 		initialTime = MissionTime;
@@ -128,8 +128,8 @@ public class Mission_Status : MonoBehaviour {
 			// screen width.
 			t1 += Time.deltaTime+starsSpeed;
 			if (t1 > (Screen.width*0.59f)) {
-				if(x<1)
-				{x++;
+				if(firstStarCount<1)
+				{firstStarCount++;
 				}
 				t1 = (Screen.width * 0.6f);
 				// The second star shows only with more than a third of the time left, and the
@@ -139,8 +139,8 @@ public class Mission_Status : MonoBehaviour {
 				}}
 				if (scndStar) {
 					
-					if(y<1)
-					{y++;
+					if(secondStarCount<1)
+					{secondStarCount++;
 					}
 					t2 += Time.deltaTime+starsSpeed;
 					if (t2 > (Screen.width*0.47f)) {
@@ -154,8 +154,8 @@ public class Mission_Status : MonoBehaviour {
 			}
 			if (thrdStar) {
 				
-				if(z<1)
-				{z++;
+				if(thirdStarCount<1)
+				{thirdStarCount++;
 				}
 				t3 += Time.deltaTime+starsSpeed;
 				if (t3 > (Screen.width*0.3f)) {
@@ -183,7 +183,7 @@ public class Mission_Status : MonoBehaviour {
 			gameStopped = true;
 			TimesUp = true;			
 		}
-		// IF TIMS UP
+		// IF TIME'S UP
 		if (MissionTime <= 0 ) {
 			GameManager.isgameover = true;
 			gamefailed = true;

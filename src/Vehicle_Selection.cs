@@ -20,7 +20,7 @@ public class Vehicle_Selection : MonoBehaviour {
             if (Input.GetMouseButtonDown(0)) { // if our mouse button is pressed with the mouse on the collider.
                 for (int i=0; i<cubes.Length; i++) { // boot-strap a loop through the cubes array 
                     // If no cube matches the hit collider, the label keeps its previous text.
-                    if (hit.collider.gameObject==cubes[i].gameObject) { // compare the gameObject of our collider to gameObjects stored in the cubes array 
+                    if (hit.collider.gameObject==cubes[i]) { // compare the gameObject of our collider to gameObjects stored in the cubes array 
                         label = "Your cube's index in the array is: "+i.ToString();
                     }
                 }
